@@ -532,6 +532,7 @@ public class GP_manager : MonoBehaviour
 		PlayerPref.MissionName = this.info.MissionName[num - 1];
 		PlayerPref.TotalEnemy = this.info.TotalKillInMission[num - 1];
 		Debug.Log("Totalkillenmies==  " + PlayerPref.TotalEnemy);
+		Time.timeScale = 1f;
 		Application.LoadLevel(num);
 		PlayerPref.IsComeFromMenu = true;
 	}

@@ -44,6 +44,8 @@ public class MM_manager : MonoBehaviour
     {
         
         AudioListener.volume = 1;
+        // A mission that ended leaves IsGameOver set, which would keep the menu's rewarded videos away.
+        PlayerPref.IsGameOver = false;
         // This key is written on every start. The HasKey check at the end of Open_Waapon reads the
         // same key.
         PlayerPrefs.SetInt("TutotialComplete", 1);
@@ -696,6 +698,10 @@ public class MM_manager : MonoBehaviour
         // The chosen slider is handed to PlayerPref so the loading code can drive its progress.
         PlayerPref.Menu_Loading = OBLevelselection.LoadingSlder[missionno - 1];
         OBLevelselection.LoadingSlder[missionno - 1].gameObject.SetActive(true);
+        PlayerPref.MissionTask = OBLevelselection.info.MissionTask[missionno - 1];
+        PlayerPref.MissionName = OBLevelselection.info.MissionName[missionno - 1];
+        PlayerPref.TotalEnemy = OBLevelselection.info.TotalKillInMission[missionno - 1];
+        Application.LoadLevel(missionno);
     }
 #endregion
 #region "RATIO"

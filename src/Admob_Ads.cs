@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -8,7 +9,9 @@ using GUIAnimatorInternals;
 /// Ad lifecycle for one scene: banner and interstitial honour the "IsRemoveAds" flag, rewarded
 /// video does not, and a granted reward is applied according to PlayerPref.RewardedBonusType.
 /// </summary>
-public class Adss : MonoBehaviour {
+public class Admob_Ads : MonoBehaviour {
+
+    public static Admob_Ads instance;
 
     public GameObject RewardAds;
     public GameObject RewardAds_panal;
@@ -22,6 +25,12 @@ public class Adss : MonoBehaviour {
     private BannerView bannerView;
     private InterstitialAd interstitial;
     private RewardBasedVideoAd rewardBasedVideo;
+
+    private void Awake()
+    {
+        instance = this;
+    }
+
     // Use this for initialization
     void Start()
     {
@@ -41,6 +50,12 @@ public class Adss : MonoBehaviour {
         // stops the request silently.
         Invoke("RequestInterstitialAd", 0.5f);
         Invoke("RequestRewardBasedVideo", 1);
+    }
+
+    private void OnDisable()
+    {
+        // The rewarded video is shared across scenes, so a handler of an ended scene must not stay.
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewarded;
     }
 
     private void RequestBanner()
@@ -109,6 +124,15 @@ public class Adss : MonoBehaviour {
         }
     }
 
+    /// <summary>
+    /// Waits in real time, as the screens that call this stop time at once.
+    /// </summary>
+    public IEnumerator Delay_ShowInterStitial(float delay)
+    {
+        yield return new WaitForSecondsRealtime(delay);
+        showInterstitial();
+    }
+
     void RequestRewardBasedVideo()
     {
         rewardBasedVideo = RewardBasedVideoAd.Instance;
@@ -129,6 +153,12 @@ public class Adss : MonoBehaviour {
         rewardBasedVideo.OnAdClosed += HandleOnAdClose;
         rewardBasedVideo.OnAdFailedToLoad += HandleOnFailedtoload;
         rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+    }
+
+    public void ShowVedioAds(string bonusType)
+    {
+        PlayerPref.RewardedBonusType = bonusType;
+        ShowVedioAds();
     }
 
     /// <summary>

@@ -1,0 +1,112 @@
+// Stand-in for the mobile ads SDK (GoogleMobileAds.Api): a plain ad service with no network. A
+// loaded banner shows and hides; a loaded interstitial can be shown once; showing a loaded rewarded
+// video opens it, rewards and closes it; showing with none loaded does nothing.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public class AdRequest
+    {
+        public class Builder
+        {
+            public AdRequest Build()
+            {
+                return new AdRequest();
+            }
+        }
+    }
+
+    public class AdSize
+    {
+        public static readonly AdSize Banner = new AdSize();
+    }
+
+    public enum AdPosition { Bottom }
+
+    public class Reward : EventArgs
+    {
+        public string Type;
+        public double Amount;
+    }
+
+    public class BannerView
+    {
+        /// <summary>Whether the banner is on screen.</summary>
+        public bool Visible { get; private set; }
+
+        private bool loaded;
+
+        public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
+
+        public void LoadAd(AdRequest request)
+        {
+            loaded = true;
+            Visible = true;
+        }
+
+        public void Show()
+        {
+            Visible = loaded;
+        }
+
+        public void Hide()
+        {
+            Visible = false;
+        }
+    }
+
+    public class InterstitialAd
+    {
+        /// <summary>How many interstitials have been shown.</summary>
+        public static int Shown;
+
+        private bool loaded;
+
+        public InterstitialAd(string adUnitId) { }
+
+        public void LoadAd(AdRequest request)
+        {
+            loaded = true;
+        }
+
+        public bool IsLoaded()
+        {
+            return loaded;
+        }
+
+        public void Show()
+        {
+            if (!loaded) return;
+            loaded = false;
+            Shown++;
+        }
+    }
+
+    public class RewardBasedVideoAd
+    {
+        public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd();
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<EventArgs> OnAdOpening;
+        public event EventHandler<EventArgs> OnAdClosed;
+        public event EventHandler<EventArgs> OnAdFailedToLoad;
+        public event EventHandler<Reward> OnAdRewarded;
+
+        private bool loaded;
+
+        public void LoadAd(AdRequest request, string adUnitId)
+        {
+            loaded = true;
+            OnAdLoaded?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Show()
+        {
+            if (!loaded) return;
+            loaded = false;
+            OnAdOpening?.Invoke(this, EventArgs.Empty);
+            OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+            OnAdClosed?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}
