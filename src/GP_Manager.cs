@@ -35,7 +35,7 @@ public class GP_manager : MonoBehaviour
 
 	/// <summary>
 	/// Static so other scripts can read elapsed mission time. Resetvalues zeroes it on each mission
-	/// start.
+	/// start, and saveTotalTime once it is added to the total.
 	/// </summary>
 	public static float timer;
 
@@ -386,6 +386,7 @@ public class GP_manager : MonoBehaviour
 		PlayerPref.TotalTimePlayed = PlayerPrefs.GetFloat("Total Time Played");
 		PlayerPref.TotalTimePlayed += GP_manager.timer;
 		PlayerPrefs.SetFloat("Total Time Played", PlayerPref.TotalTimePlayed);
+		GP_manager.timer = 0f;
 	}
 
 	public void GameCompleted()
@@ -504,6 +505,7 @@ public class GP_manager : MonoBehaviour
 	{
 		Admob_Ads.instance.hide_BannerAds();
 		Time.timeScale = 1f;
+		this.saveTotalTime();
 		Application.LoadLevel(Application.loadedLevelName);
 	}
 

@@ -239,8 +239,8 @@ public class MM_manager : MonoBehaviour
         CurrentGun.SetActive(true);
         OBWeapon.TxtTotalDaller.text = string.Empty + PlayerPref.TotalDoller;
         OBWeapon.TxtTotalMedal.text = string.Empty + PlayerPref.TotalMedal;
-        OBWeapon.TxtTotalArmor.text = string.Empty + TotalArmor;
-        OBWeapon.TxtTotalGarnade.text = string.Empty + TotalGrenade;
+        OBWeapon.TxtTotalArmor.text = string.Empty + PlayerPrefs.GetInt("TotalArmor");
+        OBWeapon.TxtTotalGarnade.text = string.Empty + PlayerPrefs.GetInt("TotalGarnade");
         OBWeapon.TxtGunName.text = OBWeapon.GunName[Gun_Num];
         OBWeapon.CGarnade.SetActive(false);
         OBWeapon.CArmor.SetActive(false);
@@ -656,8 +656,8 @@ public class MM_manager : MonoBehaviour
     // confirm and success of buying other item
     public void YesBuyOtherItem()
     {
-        // Grenade and armor counts here live in PlayerPref.TotalGrenade and PlayerPref.TotalArmor.
-        // Open_Waapon displays this class's own static copies, which are loaded in Start.
+        // Grenade and armor counts here live in PlayerPref.TotalGrenade and PlayerPref.TotalArmor,
+        // and are saved at once, as Open_Waapon shows the saved counts.
         PlayerPref.TotalDoller = PlayerPrefs.GetInt("TotalDoller");
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
         PlayerPref.TotalArmor = PlayerPrefs.GetInt("TotalArmor");

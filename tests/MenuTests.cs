@@ -163,6 +163,16 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
+    public void ShopShowsTheSavedGrenadeCountEachTimeItOpens()
+    {
+        Load(0);
+        Wait(1.1f);
+        Ads("MM_Manager").ShowVedioAds("Grenade");
+        Menu.Open_Waapon();
+        Assert.Equal("1", Shop.TxtTotalGarnade.text);
+    }
+
+    [Fact]
     public void PrimarySwapsWithTheSecondaryAndSecondaryReplacesAnOtherGun()
     {
         Load(0);

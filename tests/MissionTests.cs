@@ -258,6 +258,23 @@ public class MissionTests : SceneTest
     }
 
     [Fact]
+    public void AMissionsTimeIsAddedOnceWhicheverWayThePlayerLeaves()
+    {
+        Open(1);
+        Wait(10f);
+        Kill(2);
+        Wait(3f);
+        Mission.Home();
+        Host.Frame(1f / 30f);
+        Assert.InRange(PlayerPrefs.GetFloat("Total Time Played"), 12f, 12.5f);
+        Open(1);
+        Wait(5f);
+        Mission.GameOver();
+        Mission.Replay();
+        Assert.InRange(PlayerPrefs.GetFloat("Total Time Played"), 17f, 17.5f);
+    }
+
+    [Fact]
     public void ScopeHidesControlsAndMovesTheGunToTheScopeLayer()
     {
         Open(1);
