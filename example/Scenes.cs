@@ -95,7 +95,7 @@ public static class Scenes
 
         GameObject menu = Obj("Menu", canvas);
         mm.OBMenu = new MM_manager.Menu { TxtCash = Label("TxtCash", menu), TxtMedal = Label("TxtMedal", menu) };
-        mm.OBLevelselection = new MM_manager.LevelSelection { info = info, Star = new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() } };
+        mm.OBLevelselection = new MM_manager.LevelSelection { info = info, Star = new[] { new Sprite { name = "Star0" }, new Sprite { name = "Star1" }, new Sprite { name = "Star2" }, new Sprite { name = "Star3" } } };
         mm.OBLevelselection.LevelSelectionO = new GameObject[MissionNames.Length];
         for (int i = 0; i < MissionNames.Length; i++)
         {
@@ -175,8 +175,8 @@ public static class Scenes
         Label("price", w.ItemUpgrade);
         w.primary = Add<Image>("Primary", shop).gameObject;
         w.secondary = Add<Image>("Secondary", shop).gameObject;
-        w.Select_Pr_Sec = new Sprite();
-        w.UnSelect_Pr_Sec = new Sprite();
+        w.Select_Pr_Sec = new Sprite { name = "Selected" };
+        w.UnSelect_Pr_Sec = new Sprite { name = "Unselected" };
         w.CUpdrage = new GameObject[5];
         for (int l = 0; l < 5; l++) w.CUpdrage[l] = Obj("UpgradeLevel" + l, shop, false);
         w.CGarnade = Obj("GrenadeModel", shop, false);

@@ -1,6 +1,7 @@
 // Stand-in for the mobile ads SDK (GoogleMobileAds.Api): a plain ad service with no network. A
 // loaded banner shows and hides; a loaded interstitial can be shown once; showing a loaded rewarded
-// video opens it, rewards and closes it; showing with none loaded does nothing.
+// video opens it, rewards and closes it; showing with none loaded does nothing. What is shown or
+// hidden is printed, one line each.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -47,11 +48,13 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             Visible = loaded;
+            if (Visible) Console.WriteLine("Banner shown");
         }
 
         public void Hide()
         {
             Visible = false;
+            Console.WriteLine("Banner hidden");
         }
     }
 
@@ -79,6 +82,7 @@ namespace GoogleMobileAds.Api
             if (!loaded) return;
             loaded = false;
             Shown++;
+            Console.WriteLine("Interstitial shown");
         }
     }
 
@@ -104,6 +108,7 @@ namespace GoogleMobileAds.Api
         {
             if (!loaded) return;
             loaded = false;
+            Console.WriteLine("Rewarded video played");
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
             OnAdClosed?.Invoke(this, EventArgs.Empty);
