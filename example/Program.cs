@@ -118,7 +118,7 @@ public static class Program
         bool on;
         if (!bool.TryParse(value, out on)) return "SetActive takes true or false";
         string[] names = path.Split('/');
-        foreach (GameObject root in Host.scene.ToArray())
+        foreach (GameObject root in Host.scene)
         {
             Transform t = root.transform.parent == null && root.name == names[0] ? root.transform : null;
             for (int i = 1; i < names.Length && t != null; i++) t = t.FindChild(names[i]);
@@ -134,7 +134,7 @@ public static class Program
     /// <summary>Prints each active object of the scene by its path, with the state of its parts, then the level.</summary>
     private static void Show()
     {
-        foreach (GameObject root in Host.scene.ToArray())
+        foreach (GameObject root in Host.scene)
         {
             if (root.transform.parent == null) Show(root, root.name);
         }
@@ -155,7 +155,7 @@ public static class Program
         Vector3 p = go.transform.position;
         if (p.x != 0f || p.y != 0f || p.z != 0f) parts.Add("position " + p);
         Console.WriteLine("  " + path + (parts.Count > 0 ? ": " + string.Join(", ", parts) : string.Empty));
-        foreach (Transform child in go.transform.children.ToArray()) Show(child.gameObject, path + "/" + child.gameObject.name);
+        foreach (Transform child in go.transform.children) Show(child.gameObject, path + "/" + child.gameObject.name);
     }
 
     /// <summary>The state of a part that has one, or null.</summary>

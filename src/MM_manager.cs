@@ -29,8 +29,6 @@ public class MM_manager : MonoBehaviour
     private int plus_range;
     private int plus_demage;
     private int plus_accuracy;
-    private static int TotalGrenade;
-    private static int TotalArmor;
     private bool IsGunBuyed;
     private GameObject CurrentGun;
     private GameObject CurrentUpgradeGun_Level;
@@ -98,10 +96,6 @@ public class MM_manager : MonoBehaviour
         // never written read as 0.
         PlayerPref.TotalDoller = PlayerPrefs.GetInt("TotalDoller");
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
-        TotalArmor = PlayerPrefs.GetInt("TotalArmor");
-        // The saved key is spelled "TotalGarnade". Every read and write of the grenade count has
-        // to use that exact spelling.
-        TotalGrenade = PlayerPrefs.GetInt("TotalGarnade");
 
         defaultvaluesset();
         OBMenu.TxtCash.text = PlayerPref.TotalDoller + string.Empty;
