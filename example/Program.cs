@@ -44,7 +44,7 @@ public static class Program
                 KeyCode key;
                 if (words.Length < 2 || !Enum.TryParse(words[1], out key)) return "key takes one of " + string.Join(", ", Enum.GetNames(typeof(KeyCode)));
                 Host.PressKey(key);
-                Host.Frame(Frame);
+                Step(null);
                 return null;
             case "online": Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; return null;
             case "offline": Application.internetReachability = NetworkReachability.NotReachable; return null;
@@ -66,7 +66,7 @@ public static class Program
         return null;
     }
 
-    /// <summary>A button press: the handler on the object, with its one argument, then a frame.</summary>
+    /// <summary>A button press: the handler on the object, with its one argument, in a frame.</summary>
     private static string Press(string objectName, string method, string argument)
     {
         GameObject go = GameObject.Find(objectName);
@@ -80,21 +80,30 @@ public static class Program
                 if (m.Name != method || p.Length != (argument == null ? 0 : 1)) continue;
                 object arg = argument == null ? null : Argument(argument, p[0].ParameterType);
                 if (argument != null && arg == null) return "cannot pass " + argument + " to " + method + " (" + p[0].ParameterType.Name + ")";
-                // A button is pressed during a frame, after that frame has started every new script.
-                Host.StartNew();
-                try
+                Step(() =>
                 {
-                    m.Invoke(b, argument == null ? null : new[] { arg });
-                }
-                catch (TargetInvocationException e)
-                {
-                    Host.LogException(b, method, e.InnerException);
-                }
-                Host.Frame(Frame);
+                    try
+                    {
+                        m.Invoke(b, argument == null ? null : new[] { arg });
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        Host.LogException(b, method, e.InnerException);
+                    }
+                });
                 return null;
             }
         }
         return "no handler " + objectName + "." + method;
+    }
+
+    /// <summary>
+    /// Runs a frame with the input handled in it, as the engine handles a press; when that frame loads a level, runs the
+    /// level's first frame too, after which the engine first draws it.
+    /// </summary>
+    private static void Step(Action input)
+    {
+        if (Host.Frame(Frame, input)) Host.Frame(Frame);
     }
 
     /// <summary>The argument as the handler's type: an active object by name, a number, or the text; null when it is none.</summary>
@@ -123,9 +132,7 @@ public static class Program
             Transform t = root.transform.parent == null && root.name == names[0] ? root.transform : null;
             for (int i = 1; i < names.Length && t != null; i++) t = t.FindChild(names[i]);
             if (t == null) continue;
-            Host.StartNew();
-            t.gameObject.SetActive(on);
-            Host.Frame(Frame);
+            Step(() => t.gameObject.SetActive(on));
             return null;
         }
         return "no object " + path;

@@ -187,6 +187,7 @@ public static class Scenes
         w.LOfMondy = Panel("LackOfMoney", canvas, lack);
         w.SWantoBuyGun = Panel("WantToBuyGun", canvas, "ADS");
         Button ads = w.SWantoBuyGun.transform.FindChild("Panel").FindChild("ADS").gameObject.AddComponent<Button>();
+        ads.gameObject.SetActive(true);
         Add<Image>("icon", ads.gameObject);
         w.SWantoBuyOtherItem = Panel("WantToBuyItem", canvas, "Grenade", "Armor", "Grenade_withoutnet", "Armor_withoutnet");
         w.SWantoUpgradeGun = Panel("WantToUpgradeGun", canvas);
@@ -274,6 +275,8 @@ public static class Scenes
         Obj("BOTTOM", panel, false);
         Obj("BOTTOM_withoutnet", panel, false);
         gp.GPGamePause = new GP_manager.GP_GamePause { Pause = pause, hint = Label("Hint", panel), music = Add<AudioSource>("Music", manager) };
+        // The mission's music plays on awake; the scripts only pause and resume it.
+        gp.GPGamePause.music.Play();
         GameObject done = Obj("GameCompleted", hud, false);
         gp.GPGameCompleted = new GP_manager.GP_GameComplete { Gamecompleted = done, TxtCash = Label("TxtCash", done), TxtQuest = Label("TxtQuest", done), Hint = Label("Hint", done) };
         GameObject over = Obj("GameOver", hud, false);
