@@ -55,7 +55,20 @@ public class Admob_Ads : MonoBehaviour {
     private void OnDisable()
     {
         // The rewarded video is shared across scenes, so a handler of an ended scene must not stay.
+        RewardBasedVideoAd.Instance.OnAdLoaded -= HandleOnAdLoaded;
+        RewardBasedVideoAd.Instance.OnAdOpening -= HandleOnAdOpening;
+        RewardBasedVideoAd.Instance.OnAdClosed -= HandleOnAdClose;
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandleOnFailedtoload;
         RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        // OnEnable requests a new banner and interstitial, so the old ones are released here.
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+        }
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
     }
 
     private void RequestBanner()
@@ -140,8 +153,8 @@ public class Admob_Ads : MonoBehaviour {
         rewardBasedVideo.LoadAd(request, vedioAdsId);
 
         // Removing each handler before adding it keeps one subscription per event, since
-        // RewardBasedVideoAd.Instance is shared and this method runs on every OnEnable and after
-        // every show.
+        // RewardBasedVideoAd.Instance is shared and this method runs on every OnEnable and each
+        // time a video closes.
         rewardBasedVideo.OnAdLoaded -= HandleOnAdLoaded;
         rewardBasedVideo.OnAdOpening -= HandleOnAdOpening;
         rewardBasedVideo.OnAdClosed -= HandleOnAdClose;
@@ -162,8 +175,8 @@ public class Admob_Ads : MonoBehaviour {
     }
 
     /// <summary>
-    /// Does nothing once the game is over. After a show it asks for the next video at once, so a
-    /// later call has one ready.
+    /// Does nothing once the game is over. A loaded video is shown and the next one is asked for
+    /// when it closes; with none loaded, one is asked for now.
     /// </summary>
     public void ShowVedioAds()
     {
@@ -171,11 +184,10 @@ public class Admob_Ads : MonoBehaviour {
         {
             return;
         }
-        if (rewardBasedVideo != null)
+        if (rewardBasedVideo != null && rewardBasedVideo.IsLoaded())
         {
-            // Show is called without checking IsLoaded, so the outcome when no video is ready
-            // rests with the SDK.
             rewardBasedVideo.Show();
+            return;
         }
         RequestRewardBasedVideo();
     }
@@ -197,6 +209,7 @@ public class Admob_Ads : MonoBehaviour {
 
     public void HandleOnAdClose(object sender, EventArgs args)
     {
+        RequestRewardBasedVideo();
     }
 
     /// <summary>

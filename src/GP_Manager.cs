@@ -120,14 +120,13 @@ public class GP_manager : MonoBehaviour
 			// itself, so only the floor applies.
 			this.tempt = Mathf.Clamp(this.tempt, 0f, this.tempt);
 			this.minutes = Mathf.Floor(this.tempt / 60f);
-			this.seconds = this.tempt % 60f;
+			this.seconds = Mathf.Floor(this.tempt % 60f);
 			if (this.tempt <= 10f)
 			{
 				this.GPMain.TxtTime.color = Color.red;
 			}
-			// Timeover is reached on every frame once time hits 0 until GameOver sets IsGameOver
-			// one second later. Each of those frames repeats the damage and the explosion.
-			if (this.tempt <= 0f)
+			// Timeover runs once when time hits 0; GameOver follows one second later.
+			if (this.tempt <= 0f && !base.IsInvoking("GameOver"))
 			{
 				this.Timeover(Camera.main.transform.position);
 			}
@@ -135,7 +134,7 @@ public class GP_manager : MonoBehaviour
 		else
 		{
 			this.minutes = Mathf.Floor(GP_manager.timer / 60f);
-			this.seconds = GP_manager.timer % 60f;
+			this.seconds = Mathf.Floor(GP_manager.timer % 60f);
 		}
 		this.GPMain.TxtTime.text = string.Format("{0:0}:{1:00}", this.minutes, this.seconds);
 		if (Input.GetKeyUp(KeyCode.Escape) && Application.platform == RuntimePlatform.Android)
@@ -485,6 +484,11 @@ public class GP_manager : MonoBehaviour
 	private IEnumerator SetLayerOnAll(int layer, float delay)
 	{
 		yield return new WaitForSeconds(delay);
+		// A zoom out within the delay leaves the gun and the scope image as they are.
+		if (layer == 22 && !PlayerPref.IsZoom)
+		{
+			yield break;
+		}
 		GameObject obj = PlayerPref.CurrentGun;
 		this.CrossHairHide();
 		obj.layer = layer;
@@ -522,8 +526,11 @@ public class GP_manager : MonoBehaviour
 	{
 		Admob_Ads.instance.hide_BannerAds();
 		int num = PlayerPref.MissionNo + 1;
-		// This unlocks the next mission directly, even if the stored count is already higher.
-		PlayerPrefs.SetInt("Total_unlock_levels", PlayerPref.MissionNo + 1);
+		// This unlocks the next mission, unless the stored count is already higher.
+		if (PlayerPrefs.GetInt("Total_unlock_levels") <= PlayerPref.MissionNo)
+		{
+			PlayerPrefs.SetInt("Total_unlock_levels", PlayerPref.MissionNo + 1);
+		}
 		PlayerPref.IsComeFromMenu = true;
 		this.info = GameObject.Find("AllMissionInfo").gameObject.GetComponent<AllMissionInfo>();
 		PlayerPref.LevelNo = num;

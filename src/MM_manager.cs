@@ -265,7 +265,7 @@ public class MM_manager : MonoBehaviour
                 WLock[i].SetActive(true);
                 WPrice[i].SetActive(true);
                 OBWeapon.CUpdrage[0].SetActive(true);
-                CurrentUpgradeGun_Level = OBWeapon.CUpdrage[1];
+                CurrentUpgradeGun_Level = OBWeapon.CUpdrage[0];
             }
             else
             {

@@ -1,7 +1,7 @@
 // Stand-in for the mobile ads SDK (GoogleMobileAds.Api): a plain ad service with no network. A
-// loaded banner shows and hides; a loaded interstitial can be shown once; showing a loaded rewarded
-// video opens it, rewards and closes it; showing with none loaded does nothing. What is shown or
-// hidden is printed, one line each.
+// loaded banner shows and hides until it is destroyed; a loaded interstitial can be shown once;
+// showing a loaded rewarded video opens it, rewards and closes it; showing with none loaded does
+// nothing. What is shown or hidden is printed, one line each.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -35,9 +35,22 @@ namespace GoogleMobileAds.Api
         /// <summary>Whether the banner is on screen.</summary>
         public bool Visible { get; private set; }
 
+        /// <summary>How many banners have been created and not destroyed.</summary>
+        public static int Live;
+
         private bool loaded;
 
-        public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
+        public BannerView(string adUnitId, AdSize adSize, AdPosition position)
+        {
+            Live++;
+        }
+
+        public void Destroy()
+        {
+            loaded = false;
+            Visible = false;
+            Live--;
+        }
 
         public void LoadAd(AdRequest request)
         {
@@ -77,6 +90,11 @@ namespace GoogleMobileAds.Api
             return loaded;
         }
 
+        public void Destroy()
+        {
+            loaded = false;
+        }
+
         public void Show()
         {
             if (!loaded) return;
@@ -102,6 +120,11 @@ namespace GoogleMobileAds.Api
         {
             loaded = true;
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
+        }
+
+        public bool IsLoaded()
+        {
+            return loaded;
         }
 
         public void Show()

@@ -303,6 +303,9 @@ public class MenuTests : SceneTest
         Assert.True(Banner("MM_Manager").Visible);
         Ads("MM_Manager").hide_BannerAds();
         Assert.False(Banner("MM_Manager").Visible);
+        int live = BannerView.Live;
+        Load(0);
+        Assert.Equal(live, BannerView.Live);
         Wait(0.6f);
         int before = InterstitialAd.Shown;
         Ads("MM_Manager").showInterstitial();

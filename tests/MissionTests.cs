@@ -51,7 +51,7 @@ public class MissionTests : SceneTest
     public void BombCountdownGoesRedAtTenSecondsThenDamagesAndEndsTheGame()
     {
         Open(4);
-        Wait(109f);
+        Wait(108.5f);
         Assert.Equal("0:11", Text("HUD/TxtTime"));
         Assert.True(Hud.TxtTime.color == Color.white);
         Wait(1.5f);
@@ -60,10 +60,10 @@ public class MissionTests : SceneTest
         Assert.Equal("0:00", Text("HUD/TxtTime"));
         Assert.Equal(0f, GameObject.Find("FPS Player").GetComponent<FPSPlayer>().hitPoints);
         Assert.Equal(0, PlayerPref.Health);
-        Assert.True(GameObject.Find("Weapon Effects").GetComponent<WeaponEffects>().explosions > 0);
         Assert.False(Active("HUD/GameOver"));
         Wait(1f);
         Assert.True(Active("HUD/GameOver"));
+        Assert.Equal(1, GameObject.Find("Weapon Effects").GetComponent<WeaponEffects>().explosions);
     }
 
     [Theory]
@@ -242,8 +242,10 @@ public class MissionTests : SceneTest
         Assert.NotSame(first, Mission);
         Kill(2);
         Wait(2.1f);
+        PlayerPrefs.SetInt("Total_unlock_levels", 4);
         Mission.NextMission();
         Host.Frame(1f / 30f);
+        Assert.Equal(4, PlayerPrefs.GetInt("Total_unlock_levels"));
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(3, PlayerPref.TotalEnemy);
@@ -354,6 +356,19 @@ public class MissionTests : SceneTest
         Assert.Equal(type == "Playmode_Bullet", Text("HUD/TxtAmmo") == "30/30" && Active("HUD/Magazine"));
         Assert.Equal(type == "Playmode_Grenade", PlayerPrefs.GetInt("TotalGarnade") == 1 && Active("HUD/FreeGrenade"));
         Assert.Equal(type == "Playmode_Armor", Text("HUD/TxtArmor") == "1" && !Active("HUD/ArmorAds"));
+    }
+
+    [Fact]
+    public void RewardedVideoInAMissionGrantsEachTimeAfterOneInTheMenu()
+    {
+        Load(0);
+        Wait(1.1f);
+        Ads("MM_Manager").ShowVedioAds("Cash");
+        Open(1);
+        Wait(1.1f);
+        Ads("GP_Manager").ShowVedioAds("Playmode_Grenade");
+        Ads("GP_Manager").ShowVedioAds("Playmode_Grenade");
+        Assert.Equal(2, PlayerPrefs.GetInt("TotalGarnade"));
     }
 
     [Fact]
