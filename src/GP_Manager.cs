@@ -115,7 +115,7 @@ public class GP_manager : MonoBehaviour
 		{
 			// This is a countdown in minutes from DefuseBombTime. For example, DefuseBombTime 2
 			// with timer 30.5 gives 89.5 s, shown as "1:29".
-			this.tempt = 60f * (float)PlayerPref.DefuseBombTime - GP_manager.timer;
+			this.tempt = 60f * PlayerPref.DefuseBombTime - GP_manager.timer;
 			// The lower bound of 0 stops the display going negative. The upper bound is the value
 			// itself, so only the floor applies.
 			this.tempt = Mathf.Clamp(this.tempt, 0f, this.tempt);
@@ -161,7 +161,7 @@ public class GP_manager : MonoBehaviour
 		PlayerPref.Health = (int)Mathf.Clamp(health, 0f, 100f);
 		// At 40 or above the plain bar shows. Below 40 the glowing bar and the warning animation
 		// show instead.
-		if ((float)Mathf.Clamp(Mathf.Round(health), 0f, 100f) >= 40f)
+		if (Mathf.Clamp(Mathf.Round(health), 0f, 100f) >= 40f)
 		{
 			this.GPMain.powerbar.transform.FindChild("bar_simple").gameObject.SetActive(true);
 			this.GPMain.powerbar.transform.FindChild("bar_glow").gameObject.SetActive(false);
@@ -173,8 +173,8 @@ public class GP_manager : MonoBehaviour
 			this.GPMain.powerbar.transform.FindChild("bar_simple").gameObject.SetActive(false);
 			this.GPMain.powerbar.transform.FindChild("bar_glow").gameObject.SetActive(true);
 		}
-		this.GPMain.powerbar.transform.FindChild("bar_simple").GetComponent<Image>().fillAmount = (float)PlayerPref.Health * 0.01f;
-		this.GPMain.powerbar.transform.FindChild("bar_glow").GetComponent<Image>().fillAmount = (float)PlayerPref.Health * 0.01f;
+		this.GPMain.powerbar.transform.FindChild("bar_simple").GetComponent<Image>().fillAmount = PlayerPref.Health * 0.01f;
+		this.GPMain.powerbar.transform.FindChild("bar_glow").GetComponent<Image>().fillAmount = PlayerPref.Health * 0.01f;
 	}
 
 	public void usegarnade()

@@ -35,11 +35,11 @@ public class Info : MonoBehaviour
 
 	public void newsd()
 	{
-		base.Invoke("startotherinfo", (float)this.skiptime);
+		base.Invoke("startotherinfo", this.skiptime);
 		this.music.Play();
 		this.title.MoveIn(GUIAnimSystem.eGUIMove.SelfAndChildren);
 		this.skip.MoveIn(GUIAnimSystem.eGUIMove.Self);
-		UnityEngine.Object.Destroy(base.gameObject, (float)this.skiptime + 1f);
+		UnityEngine.Object.Destroy(base.gameObject, this.skiptime + 1f);
 	}
 
 	public void startotherinfo()
