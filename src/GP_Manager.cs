@@ -325,10 +325,9 @@ public class GP_manager : MonoBehaviour
 		{
 			base.StartCoroutine(this.EnjoyingWindow_in());
 		}
-		int @int = PlayerPrefs.GetInt("Total_unlock_levels");
 		// The unlock count only grows. Clearing mission n unlocks n + 1, unless it is already
 		// higher.
-		if (@int <= PlayerPref.MissionNo)
+		if (PlayerPrefs.GetInt("Total_unlock_levels") <= PlayerPref.MissionNo)
 		{
 			PlayerPrefs.SetInt("Total_unlock_levels", PlayerPref.MissionNo + 1);
 		}
@@ -502,7 +501,6 @@ public class GP_manager : MonoBehaviour
 		{
 			this.GPZoom.Zoomimage.SetActive(true);
 		}
-		yield break;
 	}
 
 	public void Replay()
@@ -636,7 +634,6 @@ public class GP_manager : MonoBehaviour
 		// never end.
 		yield return new WaitForSecondsRealtime(2.7f);
 		base.gameObject.GetComponent<ExtraItemADs>().EnjoyingWindwoAnimate_in();
-		yield break;
 	}
 
 	public void EnjoyingWindow_out()

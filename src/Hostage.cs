@@ -57,14 +57,13 @@ public class Hostage : MonoBehaviour
 		{
 			this.behavior = "ReachToTargetPosition";
 		}
-		string text = this.behavior;
-		if (text != null)
+		if (this.behavior != null)
 		{
-			if (!(text == "default"))
+			if (!(this.behavior == "default"))
 			{
-				if (!(text == "Fredom"))
+				if (!(this.behavior == "Fredom"))
 				{
-					if (text == "ReachToTargetPosition")
+					if (this.behavior == "ReachToTargetPosition")
 					{
 						if (!this.anim.GetCurrentAnimatorStateInfo(0).IsName("Idle"))
 						{

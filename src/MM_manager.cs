@@ -894,7 +894,7 @@ public class MM_manager : MonoBehaviour
 
             // The bonus computed in WeaponUpgrade is saved before the main sliders are refreshed,
             // so they show the new totals.
-            PlayerPrefs.SetInt("PlusRange" + Gun_Num, plus_range); ;
+            PlayerPrefs.SetInt("PlusRange" + Gun_Num, plus_range);
             PlayerPrefs.SetInt("PlusDamage" + Gun_Num, plus_demage);
             PlayerPrefs.SetInt("PlusAccuracy" + Gun_Num, plus_accuracy);
 
