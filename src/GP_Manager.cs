@@ -31,7 +31,7 @@ public class GP_manager : MonoBehaviour
 
 	private float seconds;
 
-	private float tempt;
+	private float timeLeft;
 
 	/// <summary>
 	/// Static so other scripts can read elapsed mission time. Resetvalues zeroes it on each mission
@@ -115,18 +115,18 @@ public class GP_manager : MonoBehaviour
 		{
 			// This is a countdown in minutes from DefuseBombTime. For example, DefuseBombTime 2
 			// with timer 30.5 gives 89.5 s, shown as "1:29".
-			this.tempt = 60f * PlayerPref.DefuseBombTime - GP_manager.timer;
+			this.timeLeft = 60f * PlayerPref.DefuseBombTime - GP_manager.timer;
 			// The lower bound of 0 stops the display going negative. The upper bound is the value
 			// itself, so only the floor applies.
-			this.tempt = Mathf.Clamp(this.tempt, 0f, this.tempt);
-			this.minutes = Mathf.Floor(this.tempt / 60f);
-			this.seconds = Mathf.Floor(this.tempt % 60f);
-			if (this.tempt <= 10f)
+			this.timeLeft = Mathf.Clamp(this.timeLeft, 0f, this.timeLeft);
+			this.minutes = Mathf.Floor(this.timeLeft / 60f);
+			this.seconds = Mathf.Floor(this.timeLeft % 60f);
+			if (this.timeLeft <= 10f)
 			{
 				this.GPMain.TxtTime.color = Color.red;
 			}
 			// Timeover runs once when time hits 0; GameOver follows one second later.
-			if (this.tempt <= 0f && !base.IsInvoking("GameOver"))
+			if (this.timeLeft <= 0f && !base.IsInvoking("GameOver"))
 			{
 				this.Timeover(Camera.main.transform.position);
 			}
@@ -224,7 +224,7 @@ public class GP_manager : MonoBehaviour
 		// This overwrites the upgrade level with 3 on every call, so the drain always lasts 3 * 5
 		// = 15 seconds.
 		PlayerPrefs.SetInt("upgradearmor", 3);
-		float b = PlayerPrefs.GetInt("upgradearmor") * 5;
+		float duration = PlayerPrefs.GetInt("upgradearmor") * 5;
 		this.armortime = 1f;
 		// The fill tweens from 1 to 0 over that time. iTween calls UpdateArmor each step and
 		// armorend at the end.
@@ -235,7 +235,7 @@ public class GP_manager : MonoBehaviour
 			"to",
 			this.armortime * 0f,
 			"time",
-			b,
+			duration,
 			"onupdate",
 			"UpdateArmor",
 			"oncomplete",
@@ -354,29 +354,29 @@ public class GP_manager : MonoBehaviour
 
 	public void SaveTotalEnemiesKillInAllMission()
 	{
-		int num = PlayerPrefs.GetInt("Total Enemies Kills In All Missions");
-		num++;
-		PlayerPrefs.SetInt("Total Enemies Kills In All Missions", num);
+		int kills = PlayerPrefs.GetInt("Total Enemies Kills In All Missions");
+		kills++;
+		PlayerPrefs.SetInt("Total Enemies Kills In All Missions", kills);
 	}
 
 	public void SaveTotalEnemiesKillByWeapon()
 	{
-		int num = PlayerPrefs.GetInt("Total Enemies Kills By Weapon " + PlayerPref.CurrentWeaponName);
-		num++;
-		PlayerPrefs.SetInt("Total Enemies Kills By Weapon " + PlayerPref.CurrentWeaponName, num);
+		int kills = PlayerPrefs.GetInt("Total Enemies Kills By Weapon " + PlayerPref.CurrentWeaponName);
+		kills++;
+		PlayerPrefs.SetInt("Total Enemies Kills By Weapon " + PlayerPref.CurrentWeaponName, kills);
 	}
 
 	public void SaveTotalHeadShoot(string shottype)
 	{
 		// This keeps a per-type counter, for example "Total HeadShot". Only headshots also play
 		// the extra animation.
-		int num = PlayerPrefs.GetInt("Total " + shottype);
-		num++;
+		int shots = PlayerPrefs.GetInt("Total " + shottype);
+		shots++;
 		if (shottype == "HeadShot")
 		{
 			base.gameObject.GetComponent<ExtraItemADs>().headshoot_in();
 		}
-		PlayerPrefs.SetInt("Total " + shottype, num);
+		PlayerPrefs.SetInt("Total " + shottype, shots);
 	}
 
 	public void saveTotalTime()
@@ -523,7 +523,7 @@ public class GP_manager : MonoBehaviour
 	public void NextMission()
 	{
 		Admob_Ads.instance.hide_BannerAds();
-		int num = PlayerPref.MissionNo + 1;
+		int nextMission = PlayerPref.MissionNo + 1;
 		// This unlocks the next mission, unless the stored count is already higher.
 		if (PlayerPrefs.GetInt("Total_unlock_levels") <= PlayerPref.MissionNo)
 		{
@@ -531,16 +531,16 @@ public class GP_manager : MonoBehaviour
 		}
 		PlayerPref.IsComeFromMenu = true;
 		this.info = GameObject.Find("AllMissionInfo").gameObject.GetComponent<AllMissionInfo>();
-		PlayerPref.LevelNo = num;
-		PlayerPref.MissionNo = num;
-		// Mission numbers are 1-based and the info arrays are 0-based. Scene index num must match
-		// mission num.
-		PlayerPref.MissionTask = this.info.MissionTask[num - 1];
-		PlayerPref.MissionName = this.info.MissionName[num - 1];
-		PlayerPref.TotalEnemy = this.info.TotalKillInMission[num - 1];
+		PlayerPref.LevelNo = nextMission;
+		PlayerPref.MissionNo = nextMission;
+		// Mission numbers are 1-based and the info arrays are 0-based. The scene index must match
+		// the mission number.
+		PlayerPref.MissionTask = this.info.MissionTask[nextMission - 1];
+		PlayerPref.MissionName = this.info.MissionName[nextMission - 1];
+		PlayerPref.TotalEnemy = this.info.TotalKillInMission[nextMission - 1];
 		Debug.Log("Totalkillenmies==  " + PlayerPref.TotalEnemy);
 		Time.timeScale = 1f;
-		Application.LoadLevel(num);
+		Application.LoadLevel(nextMission);
 		PlayerPref.IsComeFromMenu = true;
 	}
 
@@ -560,16 +560,16 @@ public class GP_manager : MonoBehaviour
 		this.GPGamePause.music.Pause();
 		this.GPGamePause.hint.text = this.hints[UnityEngine.Random.Range(0, this.hints.Length)];
 		PlayerPref.IsGamePause = true;
-		GameObject gameObject = this.GPGamePause.Pause.transform.FindChild("Panel").gameObject;
-		gameObject.transform.FindChild("BOTTOM").gameObject.SetActive(false);
-		gameObject.transform.FindChild("BOTTOM_withoutnet").gameObject.SetActive(false);
+		GameObject panel = this.GPGamePause.Pause.transform.FindChild("Panel").gameObject;
+		panel.transform.FindChild("BOTTOM").gameObject.SetActive(false);
+		panel.transform.FindChild("BOTTOM_withoutnet").gameObject.SetActive(false);
 		if (Application.internetReachability == NetworkReachability.NotReachable)
 		{
-			gameObject.transform.FindChild("BOTTOM_withoutnet").gameObject.SetActive(true);
+			panel.transform.FindChild("BOTTOM_withoutnet").gameObject.SetActive(true);
 		}
 		else
 		{
-			gameObject.transform.FindChild("BOTTOM").gameObject.SetActive(true);
+			panel.transform.FindChild("BOTTOM").gameObject.SetActive(true);
 		}
 	}
 

@@ -526,11 +526,11 @@ public class MM_manager : MonoBehaviour
        
         // The confirm dialog for grenade and armor also has online and offline variants, and both
         // are reset before choosing one.
-        GameObject LOfPanel1 = OBWeapon.SWantoBuyOtherItem.transform.FindChild("Panel").gameObject;
-        LOfPanel1.transform.FindChild("Grenade").gameObject.SetActive(false);
-        LOfPanel1.transform.FindChild("Armor").gameObject.SetActive(false);
-        LOfPanel1.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
-        LOfPanel1.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false);
+        GameObject ConfirmPanel = OBWeapon.SWantoBuyOtherItem.transform.FindChild("Panel").gameObject;
+        ConfirmPanel.transform.FindChild("Grenade").gameObject.SetActive(false);
+        ConfirmPanel.transform.FindChild("Armor").gameObject.SetActive(false);
+        ConfirmPanel.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
+        ConfirmPanel.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false);
         GameObject LOfPanel = OBWeapon.LOfMondy.transform.FindChild("Panel").gameObject;
         LOfPanel.transform.FindChild("Cash").gameObject.SetActive(false);
         LOfPanel.transform.FindChild("Medal").gameObject.SetActive(false);
@@ -551,11 +551,11 @@ public class MM_manager : MonoBehaviour
                 OBWeapon.SWantoBuyOtherItem.SetActive(true);
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
-                    LOfPanel1.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(true);
+                    ConfirmPanel.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(true);
                 }
                 else
                 {
-                    LOfPanel1.transform.FindChild("Grenade").gameObject.SetActive(true);
+                    ConfirmPanel.transform.FindChild("Grenade").gameObject.SetActive(true);
                 }
             }
             else
@@ -578,11 +578,11 @@ public class MM_manager : MonoBehaviour
                 OBWeapon.SWantoBuyOtherItem.SetActive(true);
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
-                    LOfPanel1.transform.FindChild("Armor_withoutnet").gameObject.SetActive(true);
+                    ConfirmPanel.transform.FindChild("Armor_withoutnet").gameObject.SetActive(true);
                 }
                 else
                 {
-                    LOfPanel1.transform.FindChild("Armor").gameObject.SetActive(true);
+                    ConfirmPanel.transform.FindChild("Armor").gameObject.SetActive(true);
                 }
             }
             else
@@ -817,18 +817,18 @@ public class MM_manager : MonoBehaviour
         if (PlayerPref.TotalMedal >= OBWeapon.OtherItemPrice[PlayerPrefs.GetInt("upgrade" + itemtype)])
         {
             OBWeapon.SWantoUpgradeItem.SetActive(true);
-            GameObject LOfPanel1 = OBWeapon.SWantoUpgradeItem.transform.FindChild("Panel").gameObject;
+            GameObject ConfirmPanel = OBWeapon.SWantoUpgradeItem.transform.FindChild("Panel").gameObject;
             // Both ADS variants are hidden first, so only the one matching current reachability is
             // shown.
-            LOfPanel1.transform.FindChild("ADS_withoutnet").gameObject.SetActive(false);
-            LOfPanel1.transform.FindChild("ADS").gameObject.SetActive(false);
+            ConfirmPanel.transform.FindChild("ADS_withoutnet").gameObject.SetActive(false);
+            ConfirmPanel.transform.FindChild("ADS").gameObject.SetActive(false);
             if (Application.internetReachability == NetworkReachability.NotReachable)
             {
-                LOfPanel1.transform.FindChild("ADS_withoutnet").gameObject.SetActive(true);
+                ConfirmPanel.transform.FindChild("ADS_withoutnet").gameObject.SetActive(true);
             }
             else
             {
-                LOfPanel1.transform.FindChild("ADS").gameObject.SetActive(true);
+                ConfirmPanel.transform.FindChild("ADS").gameObject.SetActive(true);
             }
         }
         else
@@ -858,8 +858,8 @@ public class MM_manager : MonoBehaviour
         PlayerPrefs.SetInt("TotalMedal", PlayerPref.TotalMedal);
         // The level goes up by one with no upper limit here. After this, CUpdrage, upgradePrice
         // and OtherItemPrice must all have an entry for the new level.
-        int ival = PlayerPrefs.GetInt("upgrade" + itemtype) + 1;
-        PlayerPrefs.SetInt("upgrade" + itemtype, ival);
+        int level = PlayerPrefs.GetInt("upgrade" + itemtype) + 1;
+        PlayerPrefs.SetInt("upgrade" + itemtype, level);
         if (PlayerPrefs.GetInt("upgrade" + itemtype) <= 3)
         {
             OBWeapon.ItemUpgrade.SetActive(true);
@@ -907,8 +907,8 @@ public class MM_manager : MonoBehaviour
             animation_number(PlayerPref.TotalDoller, PlayerPref.TotalDoller - OBWeapon.upgradePrice[PlayerPrefs.GetInt("upgrade" + Gun_Num)], "shopCashAnaimation");
             PlayerPref.TotalDoller -= OBWeapon.upgradePrice[PlayerPrefs.GetInt("upgrade" + Gun_Num)];
             PlayerPrefs.SetInt("TotalDoller", PlayerPref.TotalDoller);
-            int ival = PlayerPrefs.GetInt("upgrade" + Gun_Num) + 1;
-            PlayerPrefs.SetInt("upgrade" + Gun_Num, ival);
+            int level = PlayerPrefs.GetInt("upgrade" + Gun_Num) + 1;
+            PlayerPrefs.SetInt("upgrade" + Gun_Num, level);
 
             // Level 4 and above hides the upgrade button, so upgradePrice and CUpdrage need at
             // least five entries (levels 0 to 4).
@@ -1040,9 +1040,9 @@ public class MM_manager : MonoBehaviour
         OBScore.TxtMedal.text = PlayerPrefs.GetInt("TotalMedal")+string.Empty;
         OBScore.TxtCash.text = PlayerPrefs.GetInt("TotalDoller") + string.Empty;
         // The total play time is stored in seconds. For example, 125 seconds shows as 02:05.
-        float mission = PlayerPrefs.GetFloat("Total Time Played");
-        float time_minutes = Mathf.Floor(mission / 60);
-        float time_second = mission % 60;
+        float time_played = PlayerPrefs.GetFloat("Total Time Played");
+        float time_minutes = Mathf.Floor(time_played / 60);
+        float time_second = time_played % 60;
         OBScore.TxtTotalTime.text = string.Format("{0:00}:{1:00}", time_minutes, time_second);
     }
 #endregion
@@ -1155,12 +1155,12 @@ public class MM_manager : MonoBehaviour
         int idofquest = (int)(gm.transform.FindChild("No").GetComponent<Slider>().value);
         PlayerPrefs.SetInt("TaskCompleted" + (idofquest), 1);
 
-        int DolorEarn = (int)(gm.transform.FindChild("Price").GetComponent<Slider>().value);
+        int MedalEarn = (int)(gm.transform.FindChild("Price").GetComponent<Slider>().value);
         PlayerPref.TotalDoller = PlayerPrefs.GetInt("TotalDoller");
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
-        // Quest rewards are added to medals, even though the local variable is named for dollars.
-        animation_number(PlayerPref.TotalMedal, PlayerPref.TotalMedal + DolorEarn, "questmadal");
-        PlayerPref.TotalMedal += DolorEarn;
+        // Quest rewards are added to medals.
+        animation_number(PlayerPref.TotalMedal, PlayerPref.TotalMedal + MedalEarn, "questmadal");
+        PlayerPref.TotalMedal += MedalEarn;
         PlayerPrefs.SetInt("TotalMedal", PlayerPref.TotalMedal);
         OBQuest.TxtCash.text = (PlayerPref.TotalDoller) + string.Empty;
 
